@@ -1,0 +1,56 @@
+using System;
+using Brimeno.Inner.Comunicacao;
+using Brimeno.Inner.Estados;
+
+namespace Brimeno.Inner.TiposResposta
+{
+    /// <summary>
+    /// Response type for a 7-byte long Ack, which asks for the next queued frame to be sent.
+    /// </summary>
+    public class TipoLongAck : TipoRespostaAbstract
+    {
+        private static TipoLongAck longNack;
+        public static TipoLongAck getInstance()
+        {
+            if (longNack == null)
+                longNack = new TipoLongAck();
+            return longNack;
+        }
+
+        public override byte[] TratarPacoteRecebido(ref byte[] pacote, InnerClient innerCliente)
+        {
+            int tamanhoPacote = 7;
+            byte[] respostaPacote = new byte[tamanhoPacote];
+            Array.Copy(pacote, 0, respostaPacote, 0, tamanhoPacote);
+            return respostaPacote;
+        }
+        public override bool Processar(byte[] pacote, ref InnerClient innerAtual)
+        {
+
+            if (innerAtual.PacoteDados.BufferSaida.Count() > 0)
+            {
+                innerAtual.NotificarObserver(innerAtual.PacoteDados.BufferSaida.Item(0), "E", DateTime.Now);
+                // Frames are sent in queue order, each removed only after it has been sent.
+                Equipamento.getInstanceInners()[innerAtual.NumeroInner].Cliente.Client.Send(innerAtual.PacoteDados.BufferSaida.Item(0));
+                innerAtual.PacoteDados.BufferSaida.Remover(0);
+                
+
+                if(innerAtual.PacoteDados.BufferSaida.Count() > 0)
+                {
+                    // Between blocks the timeout is the base delay; after the last block it grows
+                    // by 0.02 per byte sent. Example: a 100 delay with 5000 bytes gives 200.
+                    innerAtual.CountTimeout = Equipamento.getInstanceInnerInterface().TimeoutDelay;
+                }
+                else
+                {
+                    innerAtual.CountTimeout = Convert.ToInt64(Equipamento.getInstanceInnerInterface().TimeoutDelay + (innerAtual.TamanhoBytesEnviados * 0.02));
+                }
+          
+                Equipamento.getInstanceInners()[innerAtual.NumeroInner].Estado = Transmissao.getInstance();
+            }
+
+            // Always false, as the long Ack only drives transmission forward.
+            return false;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using Brimeno.Inner.Comunicacao;
+using Brimeno.Inner.Constantes;
+using Brimeno.Inner.Interface;
+
+namespace Brimeno.Inner.TiposResposta
+{
+    public class TipoNack : TipoRespostaAbstract
+    {
+        private static TipoNack nack;
+
+        public static TipoNack getInstance()
+        {
+            if (nack == null)
+            {
+                nack = new TipoNack();
+            }
+            return nack;
+        }
+
+        public override byte[] TratarPacoteRecebido(ref byte[] pacote, InnerClient innerCliente)
+        {
+            // Keeps only the first 5 bytes of the frame; tamanhoData is computed but not used.
+            int stx_len_checksum = 5;
+            byte[] pacoteTrimado = new byte[stx_len_checksum];
+            int tamanhoData = pacote.Length - stx_len_checksum;            
+            Array.Copy(pacote, 0, pacoteTrimado, 0, stx_len_checksum);            
+            return pacoteTrimado;
+        }
+
+        public override bool Processar(byte[] pacote, ref InnerClient innerAtual)
+        {
+            // Byte 3 of the trimmed frame is reported as the refused command.
+            Equipamento.getInstanceInnerInterface().RaiseNack(Convert.ToInt32(innerAtual.NumeroInner), pacote[3]);
+            innerAtual.PacoteDados.BufferSaida.Limpar();
+            // A count of -1 stops the timeout count for the command that was refused.
+            innerAtual.CountTimeout = -1;
+            return true;
+        }
+    }
+}
