@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.Net.Sockets;
-namespace Brimeno.Inner.Comunicacao
+namespace Brimeno.Inner.Interface
 {
     /// <summary>
     /// Frames outgoing data into packets and queues them in BufferSaida for transmission.

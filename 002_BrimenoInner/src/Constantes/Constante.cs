@@ -100,6 +100,34 @@ namespace Brimeno.Inner.Constantes
         /// </summary>
         public const byte COMANDO_NACK = 0x15;
         /// <summary>
+        /// Comando 80: Configura o Inner Bio (tipo de conexão, padrão do cartão, dígitos, tipo do leitor, identificação e verificação)
+        /// </summary>
+        public const byte COMANDO_CONFIGURAR_INNER = 0x50;
+        /// <summary>
+        /// Comando 81: Envia os ajustes da biometria (timeout de identificação e nível LFD)
+        /// </summary>
+        public const byte COMANDO_AJUSTES_BIO = 0x51;
+        /// <summary>
+        /// Comando 82: Inclui um usuário com um ou dois templates na placa biométrica
+        /// </summary>
+        public const byte COMANDO_INCLUIR_USUARIO_BIO = 0x52;
+        /// <summary>
+        /// Comando 83: Exclui um usuário da placa biométrica
+        /// </summary>
+        public const byte COMANDO_EXCLUIR_USUARIO_BIO = 0x53;
+        /// <summary>
+        /// Comando 84: Cadastra um usuário pelo leitor biométrico do Inner
+        /// </summary>
+        public const byte COMANDO_CADASTRAR_USUARIO_BIO = 0x54;
+        /// <summary>
+        /// Comando 85: Seleciona o usuário cujos templates serão recebidos
+        /// </summary>
+        public const byte COMANDO_SELECIONAR_USUARIO_BIO = 0x55;
+        /// <summary>
+        /// Comando 86: Envia a lista de usuários liberados sem digital
+        /// </summary>
+        public const byte COMANDO_ENVIO_LISTA_SEM_DIGITAL = 0x56;
+        /// <summary>
         /// Comando 110: Para enviar a Lista de Acesso do Online Padrão Brimeno
         /// </summary>
         public const byte COMANDO_ENVIO_LISTA = 0x6e;
@@ -123,6 +151,26 @@ namespace Brimeno.Inner.Constantes
         /// Comando 207: Para solicitar os dados do Bilhete Online
         /// </summary>
         public const byte COMANDO_RECEBER_DADOS_ONLINE = 0xcf;
+        /// <summary>
+        /// Comando 208: Para receber a quantidade de usuários da placa biométrica
+        /// </summary>
+        public const byte COMANDO_QUANTIDADE_USUARIOS_BIO = 0xd0;
+        /// <summary>
+        /// Comando 209: Para receber a lista de usuários da placa biométrica
+        /// </summary>
+        public const byte COMANDO_LISTA_USUARIOS_BIO = 0xd1;
+        /// <summary>
+        /// Comando 210: Para receber a versão da placa biométrica
+        /// </summary>
+        public const byte COMANDO_VERSAO_BIO = 0xd2;
+        /// <summary>
+        /// Comando 211: Para receber o modelo da placa biométrica (0 FIM, 1 Light)
+        /// </summary>
+        public const byte COMANDO_MODELO_BIO = 0xd3;
+        /// <summary>
+        /// Comando 212: Para receber os templates do usuário selecionado
+        /// </summary>
+        public const byte COMANDO_TEMPLATE_USUARIO_BIO = 0xd4;
         /// <summary>
         /// Comando 216: Requisição de Serial e Versão do Firmware
         /// </summary>

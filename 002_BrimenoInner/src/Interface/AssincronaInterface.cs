@@ -7,7 +7,6 @@ using System.Threading;
 using Brimeno.Inner.Comunicacao;
 using Brimeno.Inner.Estados;
 using System.Collections;
-using Brimeno.Inner.Collections;
 
 
 namespace Brimeno.Inner.Interface

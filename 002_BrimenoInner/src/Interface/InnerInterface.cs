@@ -326,5 +326,13 @@ namespace Brimeno.Inner.Interface
 
             return Servidor.ReceiveData(numeroInner, comando, tamanhoResposta);
         }
+
+        /// <summary>
+        /// Asks the Inner for the data as ReceiveData does; the data comes back through OnData.
+        /// </summary>
+        public bool ReceiveDataNoResponse(int numeroInner, byte comando, ref byte[] pacote, int tamanhoResposta)
+        {
+            return Servidor.ReceiveData(numeroInner, comando, tamanhoResposta);
+        }
     }
 }
