@@ -987,6 +987,7 @@ namespace EasyInnerSDK.UI
       this.cboDispositivos.Size = new System.Drawing.Size(139, 21);
       this.cboDispositivos.TabIndex = 29;
       this.cboDispositivos.SelectedIndexChanged += new System.EventHandler(this.cboDispositivos_SelectedIndexChanged);
+      this.cboDispositivos.Click += new System.EventHandler(this.cboDispositivos_Click);
       // 
       // label16
       // 

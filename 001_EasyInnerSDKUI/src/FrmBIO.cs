@@ -347,10 +347,9 @@ namespace EasyInnerSDK.UI
         DAOUsuariosBio dao = new DAOUsuariosBio();
         Templates = dao.ConsultarUsuariosBio();
 
-        // DataGridView rejects a RowCount below 1 while AllowUserToAddRows is true, which is the
-        // default, so an empty result still gets one row. For example, 0 templates give 1 row and
-        // 5 templates give 5.
-        dgvTemplates.RowCount = (Templates == null || Templates.Count == 0) ? 1 : Templates.Count;
+        // While AllowUserToAddRows is true, the default, RowCount counts the row for new records
+        // too, so 0 templates give 1 row and 5 templates give 6.
+        dgvTemplates.RowCount = Templates.Count + 1;
         for (int i = 0; i < Templates.Count; i++)
         {
           dgvTemplates[0, i].Value = Templates[i].Usuario;
@@ -375,7 +374,7 @@ namespace EasyInnerSDK.UI
         DAOUsuariosBio dao = new DAOUsuariosBio();
         List<UsuarioSemDigital> usuarios = dao.ConsultarUsuariosSD();
 
-        dgvUsuariosSD.RowCount = usuarios.Count;
+        dgvUsuariosSD.RowCount = usuarios.Count + 1;
         if (usuarios.Count == 0)
         {
           MessageBox.Show("Não há usuários sem digital!");
