@@ -72,6 +72,19 @@ namespace EasyInnerSDK.UI
       return inner.ReceiveData(NumeroInner, comando, ref dados, tamanho) ? dados : null;
     }
 
+    /// <summary>
+    /// Reports falta in lstManutencao when the job lacks its input, else connects.
+    /// </summary>
+    private static bool Preparar(bool temEntrada, string falta)
+    {
+      if (!temEntrada)
+      {
+        frmBiometrico.lstManutencao.Items.Add(falta);
+        return false;
+      }
+      return Conectar(frmBiometrico.lstManutencao);
+    }
+
     private static void Informar(ListBox saida, bool sucesso, string textoSucesso, string textoFalha)
     {
       saida.Items.Add(sucesso ? textoSucesso : textoFalha);
@@ -226,12 +239,7 @@ namespace EasyInnerSDK.UI
     public void GravarBase()
     {
       FrmBIO frm = frmBiometrico;
-      if (frm.lstUsuarios.Items.Count == 0)
-      {
-        frm.lstManutencao.Items.Add("Nenhum usuário na lista; receba os usuários do Inner");
-        return;
-      }
-      if (!Conectar(frm.lstManutencao))
+      if (!Preparar(frm.lstUsuarios.Items.Count > 0, "Nenhum usuário na lista; receba os usuários do Inner"))
       {
         return;
       }
@@ -274,12 +282,7 @@ namespace EasyInnerSDK.UI
     public void ExcluirSelecionados()
     {
       FrmBIO frm = frmBiometrico;
-      if (frm.lstUsuarios.SelectedItems.Count == 0)
-      {
-        frm.lstManutencao.Items.Add("Selecione os usuários a excluir");
-        return;
-      }
-      if (!Conectar(frm.lstManutencao))
+      if (!Preparar(frm.lstUsuarios.SelectedItems.Count > 0, "Selecione os usuários a excluir"))
       {
         return;
       }
@@ -310,12 +313,7 @@ namespace EasyInnerSDK.UI
     {
       FrmBIO frm = frmBiometrico;
       UsuarioBio usuario = UsuarioDaLinha(frm.dgvTemplates.CurrentRow);
-      if (usuario == null)
-      {
-        frm.lstManutencao.Items.Add("Selecione um usuário na grade");
-        return;
-      }
-      if (Conectar(frm.lstManutencao))
+      if (Preparar(usuario != null, "Selecione um usuário na grade"))
       {
         ExcluirUsuarioPlacaFim(usuario.Usuario, BioLight(), CapturaVersaoPlaca());
       }
@@ -347,12 +345,7 @@ namespace EasyInnerSDK.UI
     {
       FrmBIO frm = frmBiometrico;
       UsuarioBio usuario = UsuarioDaLinha(frm.dgvTemplates.CurrentRow);
-      if (usuario == null)
-      {
-        frm.lstManutencao.Items.Add("Selecione um usuário na grade");
-        return;
-      }
-      if (Conectar(frm.lstManutencao))
+      if (Preparar(usuario != null, "Selecione um usuário na grade"))
       {
         frm.lstManutencao.Items.Add(EnviarUsuario(usuario));
       }
@@ -395,12 +388,7 @@ namespace EasyInnerSDK.UI
       FrmBIO frm = frmBiometrico;
       string usuario = frm.txtNumUsuario.Text;
       byte[] id = IdUsuario(usuario);
-      if (id == null)
-      {
-        frm.lstManutencao.Items.Add("Informe o número do usuário");
-        return;
-      }
-      if (Conectar(frm.lstManutencao))
+      if (Preparar(id != null, "Informe o número do usuário"))
       {
         Informar(frm.lstManutencao, Enviar(Constante.COMANDO_CADASTRAR_USUARIO_BIO, id), "Usuário " + usuario + " cadastrado pelo leitor do Inner", "Erro ao cadastrar o usuário " + usuario + ": nenhuma digital lida no Inner");
       }
@@ -414,12 +402,7 @@ namespace EasyInnerSDK.UI
     {
       FrmBIO frm = frmBiometrico;
       string usuario = frm.txtNumUsuario.Text.Trim();
-      if (IdUsuario(usuario) == null)
-      {
-        frm.lstManutencao.Items.Add("Informe o número do usuário");
-        return;
-      }
-      if (!Conectar(frm.lstManutencao))
+      if (!Preparar(IdUsuario(usuario) != null, "Informe o número do usuário"))
       {
         return;
       }

@@ -24,34 +24,29 @@ namespace EasyInnerSDK.DAO
       return conexao;
     }
 
-    public List<UsuarioBio> ConsultarUsuariosBio()
+    private List<T> Consultar<T>(string sql, Func<SqliteDataReader, T> ler)
     {
-      List<UsuarioBio> usuarios = new List<UsuarioBio>();
+      List<T> lista = new List<T>();
       using (SqliteConnection conexao = Abrir())
-      using (SqliteCommand comando = new SqliteCommand("SELECT Usuario, Template01, Template02 FROM Templates ORDER BY Usuario", conexao))
+      using (SqliteCommand comando = new SqliteCommand(sql, conexao))
       using (SqliteDataReader leitor = comando.ExecuteReader())
       {
         while (leitor.Read())
         {
-          usuarios.Add(new UsuarioBio { Usuario = leitor.GetString(0), TemplateA = leitor.IsDBNull(1) ? null : leitor.GetString(1), TemplateB = leitor.IsDBNull(2) ? null : leitor.GetString(2) });
+          lista.Add(ler(leitor));
         }
       }
-      return usuarios;
+      return lista;
+    }
+
+    public List<UsuarioBio> ConsultarUsuariosBio()
+    {
+      return Consultar("SELECT Usuario, Template01, Template02 FROM Templates ORDER BY Usuario", leitor => new UsuarioBio { Usuario = leitor.GetString(0), TemplateA = leitor.IsDBNull(1) ? null : leitor.GetString(1), TemplateB = leitor.IsDBNull(2) ? null : leitor.GetString(2) });
     }
 
     public List<UsuarioSemDigital> ConsultarUsuariosSD()
     {
-      List<UsuarioSemDigital> usuarios = new List<UsuarioSemDigital>();
-      using (SqliteConnection conexao = Abrir())
-      using (SqliteCommand comando = new SqliteCommand("SELECT Usuario FROM UsuariosSemDigital ORDER BY Usuario", conexao))
-      using (SqliteDataReader leitor = comando.ExecuteReader())
-      {
-        while (leitor.Read())
-        {
-          usuarios.Add(new UsuarioSemDigital { Usuario = leitor.GetString(0) });
-        }
-      }
-      return usuarios;
+      return Consultar("SELECT Usuario FROM UsuariosSemDigital ORDER BY Usuario", leitor => new UsuarioSemDigital { Usuario = leitor.GetString(0) });
     }
 
     /// <summary>
