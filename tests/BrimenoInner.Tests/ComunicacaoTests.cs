@@ -96,6 +96,40 @@ namespace BrimenoInner.Tests
         }
 
         [Fact]
+        public void RespostaPartidaEntreLeiturasEMontadaAntesDeTratada()
+        {
+            BlockingInterface inner = new BlockingInterface();
+            byte[] bilhete = new byte[] { 0, 29, 9, 0xE6, 0, 1, 0 }.Concat(Encoding.ASCII.GetBytes("0000000012345613122357")).ToArray();
+            try
+            {
+                using (Terminal terminal = Conectar(inner.InitComm, 10))
+                {
+                    Task resposta = Task.Run(() =>
+                    {
+                        terminal.LerQuadro();
+                        terminal.EnviarEmPartes(new byte[] { 6, 6, 0 }, new byte[] { 0x50, 0 });
+                        terminal.LerQuadro();
+                        terminal.EnviarEmPartes(new byte[] { 0, 7, 1, 6, 0 }, new byte[] { 0, 0 });
+                        terminal.LerQuadro();
+                        terminal.Ack(0x52);
+                        terminal.LerQuadro();
+                        terminal.EnviarEmPartes(bilhete.Concat(new byte[] { 6, 6, 0 }).ToArray(), new byte[] { 0x51, 0 });
+                    });
+                    byte[] pacote = { 1 };
+                    Assert.True(inner.SendData(10, 0x50, ref pacote));
+                    byte[] grande = new byte[600];
+                    Assert.True(inner.SendData(10, 0x52, ref grande));
+                    Assert.True(inner.SendData(10, 0x51, ref pacote));
+                    resposta.Wait();
+                }
+            }
+            finally
+            {
+                inner.FinishComm();
+            }
+        }
+
+        [Fact]
         public void ReceiveDataEntregaDadosDeUmQuadroEDeVarios()
         {
             BlockingInterface inner = new BlockingInterface();
@@ -165,7 +199,7 @@ namespace BrimenoInner.Tests
         }
 
         [Fact]
-        public void ComandoSemRespostaGeraTimeout()
+        public void ComandoSemRespostaOuComRespostaPelaMetadeGeraTimeout()
         {
             InnerInterface inner = new InnerInterface();
             byte comando = 0;
@@ -178,6 +212,16 @@ namespace BrimenoInner.Tests
                     Assert.True(inner.SendData(6, 0x51, ref pacote));
                     terminal.LerQuadro();
                     Terminal.Esperar(() => comando == 0x51, 15000);
+
+                    Assert.True(inner.SendData(6, 0x50, ref pacote));
+                    terminal.LerQuadro();
+                    terminal.Enviar(6, 6, 0);
+                    Terminal.Esperar(() => comando == 0x50, 15000);
+
+                    Assert.True(inner.ReceiveData(6, 0xD2, 2));
+                    terminal.LerQuadro();
+                    terminal.EnviarDados(0xD2, new byte[] { 5 });
+                    Terminal.Esperar(() => comando == 0xD2, 15000);
                 }
             }
             finally

@@ -77,6 +77,17 @@ namespace BrimenoInner.Tests
             rede.Write(pacote, 0, pacote.Length);
         }
 
+        /// <summary>Each part in a write of its own, 100 ms apart, as a reply split across reads.</summary>
+        public void EnviarEmPartes(params byte[][] partes)
+        {
+            cliente.NoDelay = true;
+            foreach (byte[] parte in partes)
+            {
+                Enviar(parte);
+                Thread.Sleep(100);
+            }
+        }
+
         /// <summary>Data frame [len_hi len_lo addr cmd 00 payload].</summary>
         public void EnviarDados(byte comando, byte[] dados, byte zero = 0)
         {

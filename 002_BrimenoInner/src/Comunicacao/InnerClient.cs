@@ -187,12 +187,15 @@ namespace Brimeno.Inner.Comunicacao
 
         private void timerConexao_Elapsed(object o, ElapsedEventArgs e)
         {
+            // The same mutex as the receive callback, which also changes the input buffer and state.
+            mutex.WaitOne();
             try
             {
                 VerificarOcorrenciaTimeout();
                 VerificarInnerOffLine();
             }
             catch (Exception x) { Utils.GravarErros(x); }
+            finally { mutex.ReleaseMutex(); }
         }
 
         /// <summary>
@@ -273,7 +276,7 @@ namespace Brimeno.Inner.Comunicacao
         {
             try
             {
-                Equipamento.getInstanceInners()[-1].Cliente.Client.Close(0);
+                cliente.Client.Close(0);
             }
             catch { }
         }
@@ -725,9 +728,9 @@ namespace Brimeno.Inner.Comunicacao
 
                         pacotessRecebidos = AdicionarDadosRecebidos(pacotessRecebidos, quantidadeBytesLidos);
 
-                        // A chunk shorter than 5 bytes is only stored. Parsing waits for more data
+                        // Fewer than 5 bytes held are only stored. Parsing waits for more data
                         // and looks at the whole accumulated buffer.
-                        if (pacotessRecebidos.Length >= 5)
+                        if (pacotesJaLidos.Length >= 5)
                         {
                             LerPacote(pacotessRecebidos);
                         }
@@ -758,9 +761,14 @@ namespace Brimeno.Inner.Comunicacao
                 {
                     pacotessRecebidos = null;
                     mutex.ReleaseMutex();
-                    // The timer is disabled after each chunk. The send methods enable it again.
-                    timerConexao.Enabled = false;
+                    // The timer keeps running while a reply is still awaited, so a reply that
+                    // stops halfway still times out. The send methods enable it again.
+                    timerConexao.Enabled = countTimeout > -1;
                 }
+            }
+            else
+            {
+                mutex.ReleaseMutex();
             }
         }
 

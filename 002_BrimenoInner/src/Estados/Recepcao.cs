@@ -47,7 +47,6 @@ namespace Brimeno.Inner.Estados
                 if (pacote[3] == innerAtual.ComandoEsperado)
                 {
                     innerAtual.SendResponse(innerAtual.NumeroInner, pacote[3], 6);
-                    innerAtual.CountTimeout = -1;
                     // The write offset is the number of bytes already received, so each packet is
                     // appended after the previous one.
                     long bytesRestantes = (innerAtual.BytesResposta.Length) - innerAtual.TamanhoBytesAReceber;
@@ -57,10 +56,11 @@ namespace Brimeno.Inner.Estados
                     // remainder cannot overrun BytesResposta.
                     Array.Copy(pacote, 5, innerAtual.BytesResposta, bytesRestantes, innerAtual.TamanhoBytesAReceber > tamanhoPacoteAtual ? tamanhoPacoteAtual : innerAtual.TamanhoBytesAReceber);
                     innerAtual.TamanhoBytesAReceber = innerAtual.TamanhoBytesAReceber - (tamanhoPacoteAtual);
-                    // Once all expected bytes have arrived, the whole buffer is raised as one Data
-                    // event and the terminal returns to Pronto.
+                    // Once all expected bytes have arrived, the timeout stops, the whole buffer is
+                    // raised as one Data event and the terminal returns to Pronto.
                     if (innerAtual.TamanhoBytesAReceber <= 0)
                     {
+                        innerAtual.CountTimeout = -1;
                         Equipamento.getInstanceInnerInterface().RaiseData(Convert.ToInt32(innerAtual.NumeroInner), pacote[3], innerAtual.BytesResposta);
                         innerAtual.BytesResposta = new byte[0];
                         Equipamento.getInstanceInners()[innerAtual.NumeroInner].Estado = Pronto.getInstance();

@@ -30,8 +30,10 @@ namespace Brimeno.Inner.TiposResposta
         public override byte[] TratarPacoteRecebido(ref byte[] pacote, InnerClient innerCliente)
         {
             int tamanhoPacote = 5;
+            // Fewer than 5 bytes received give an empty array: the packet is not complete yet.
+            if (pacote.Length < tamanhoPacote)
+                return new byte[0];
             byte[] respostaPacote = new byte[tamanhoPacote];
-            // Throws if fewer than 5 bytes were received.
             Array.Copy(pacote, 0, respostaPacote, 0, tamanhoPacote);
             return respostaPacote;
         }

@@ -19,7 +19,7 @@ namespace Brimeno.Inner.TiposResposta
         public override byte[] TratarPacoteRecebido(ref byte[] pacote, InnerClient innerCliente)
         {
             byte[] respostaPorcessada = new byte[0];
-            if (ValidarNumeroInner(pacote, innerCliente))
+            if (pacote.Length > 2 && ValidarNumeroInner(pacote, innerCliente))
             {
                 // The first two bytes hold the packet length, high byte first: 0x01,0x2C gives
                 // 300.

@@ -20,6 +20,8 @@ namespace Brimeno.Inner.TiposResposta
         public override byte[] TratarPacoteRecebido(ref byte[] pacote, InnerClient innerCliente)
         {
             int tamanhoPacote = 7;
+            if (pacote.Length < tamanhoPacote)
+                return new byte[0];
             byte[] respostaPacote = new byte[tamanhoPacote];
             Array.Copy(pacote, 0, respostaPacote, 0, tamanhoPacote);
             return respostaPacote;

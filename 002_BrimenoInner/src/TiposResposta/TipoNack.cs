@@ -22,6 +22,8 @@ namespace Brimeno.Inner.TiposResposta
         {
             // Keeps only the first 5 bytes of the frame; tamanhoData is computed but not used.
             int stx_len_checksum = 5;
+            if (pacote.Length < stx_len_checksum)
+                return new byte[0];
             byte[] pacoteTrimado = new byte[stx_len_checksum];
             int tamanhoData = pacote.Length - stx_len_checksum;            
             Array.Copy(pacote, 0, pacoteTrimado, 0, stx_len_checksum);            
