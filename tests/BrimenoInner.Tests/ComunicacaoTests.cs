@@ -231,7 +231,7 @@ namespace BrimenoInner.Tests
         }
 
         [Fact]
-        public void VerificaRetornoDaAssincronaRelataAckENack()
+        public void VerificaRetornoDaAssincronaRelataAckENackEOutraInstanciaGuardaOsBilhetes()
         {
             AssincronaInterface inner = new AssincronaInterface();
             byte[] pacote = { 1 };
@@ -242,6 +242,9 @@ namespace BrimenoInner.Tests
             {
                 using (Terminal terminal = Conectar(inner.InitComm, 8))
                 {
+                    byte[] online = Encoding.ASCII.GetBytes("0000000012345613122357");
+                    terminal.EnviarDados(0xE6, new byte[] { 1, 0 }.Concat(online).ToArray());
+                    Assert.Equal(new byte[] { 6, 0xE6 }, terminal.Ler(2));
                     Assert.True(inner.SendData(8, 0x50, ref pacote));
                     terminal.LerQuadro();
                     terminal.Ack(0x50);
@@ -254,6 +257,10 @@ namespace BrimenoInner.Tests
                     valido = false;
                     Terminal.Esperar(() => { resultado = inner.VerificaRetorno(8, 0x51, ref retorno, ref valido); return valido; });
                     Assert.False(resultado);
+
+                    new AssincronaInterface();
+                    Assert.True(inner.ReceiveData(8, 0xCF, ref retorno, 22));
+                    Assert.Equal(online, retorno);
                 }
             }
             finally

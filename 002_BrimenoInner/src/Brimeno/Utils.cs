@@ -95,14 +95,14 @@ namespace Brimeno
             if (Equipamento.getInstanceConfiguracao().IsGravarLogErro)
             {
                 StreamWriter arquivoLogErros = null;
-                // Creates C:\temp, then writes to C:\Temp; this works because Windows paths are
-                // not case sensitive.
-                if (!System.IO.Directory.Exists(@"C:\temp"))
-                {
-                    System.IO.Directory.CreateDirectory(@"C:\temp");
-                }
                 try
                 {
+                    // Creates C:\temp, then writes to C:\Temp; this works because Windows paths are
+                    // not case sensitive.
+                    if (!System.IO.Directory.Exists(@"C:\temp"))
+                    {
+                        System.IO.Directory.CreateDirectory(@"C:\temp");
+                    }
                     arquivoLogErros = new StreamWriter(@"C:\Temp\logErros.txt", true);
                     arquivoLogErros.WriteLine("Log " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - Erro: ".PadRight(18, ' ') + excecao.Message.ToString());
                     arquivoLogErros.WriteLine("Log " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - Caminho do Erro: ".PadRight(18, ' ') + excecao.StackTrace.ToString());

@@ -111,6 +111,7 @@ namespace Brimeno.Inner.Comunicacao
                 {
                     isGravarLogErro = false;
                 }
+                key.Close();
             }
             else
             {

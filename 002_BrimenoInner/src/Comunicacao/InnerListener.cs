@@ -88,7 +88,7 @@ namespace Brimeno.Inner.Comunicacao
                 if (servidor != null && servidor.Server != null && servidor.Server.IsBound)
                 {
                     TcpListener listenerTemp = (TcpListener)conexao.AsyncState;
-                    cliente = listenerTemp.EndAcceptTcpClient(conexao);
+                    TcpClient cliente = listenerTemp.EndAcceptTcpClient(conexao);
                     InnerClient innerClienteTemp = new InnerClient(cliente);
                     innerClienteTemp.AnexarObserver(new ObservarLog());
                     innerClienteTemp.EnviaRequisicaoIdentificacao();

@@ -24,8 +24,8 @@ namespace Brimeno.Inner.Interface
         private static List<RespostaInner> listaResposta = new List<RespostaInner>();
         private InnerInterface innerInterface;
         /// <summary>
-        /// Static but reassigned by each constructor, so creating a second instance drops the
-        /// client queues of devices already connected.
+        /// Static and created by the first constructor, so every instance shares the client queues
+        /// of the devices already connected.
         /// </summary>
         private static CollectionClients envelope;
         private bool conectado;
@@ -40,7 +40,8 @@ namespace Brimeno.Inner.Interface
 
         public AssincronaInterface()
         {
-            envelope = new CollectionClients();
+            if (envelope == null)
+                envelope = new CollectionClients();
             innerInterface = new InnerInterface();
             InicializarEventos();
         }
@@ -228,8 +229,9 @@ namespace Brimeno.Inner.Interface
                 }
                 return false;
             }
-            catch
+            catch (Exception e)
             {
+                Utils.GravarErros(e);
                 return false;
             }
             finally
@@ -312,8 +314,10 @@ namespace Brimeno.Inner.Interface
             {
                 Equipamento.getInstanceInners().Remove(e.NumeroInner);
             }
-            // Runs without the lock that the other handlers take on listaResposta.
-            listaResposta.RemoveAll(a => a.NumeroInner == e.NumeroInner);
+            lock (listaResposta)
+            {
+                listaResposta.RemoveAll(a => a.NumeroInner == e.NumeroInner);
+            }
         }
 
         private void innerInterface_Ack(Object sender, Ack e)

@@ -102,12 +102,13 @@ namespace Brimeno.Inner.Interface
                     pacote = Utils.VerificaPacote(pacote);
                     this.comandoEsperado = comando;
                     resultadoProcessoFinalizado = false;
+                    // The wait is set up before the send, so a quick reply finds it.
+                    estadoAtual = Transmissao.getInstance();
+                    processoFinalizado = false;
+                    this.numeroInnerAguardando = numeroInner;
                     resultado = Equipamento.getInstanceInners()[numeroInner].InnerAtual.SendData(numeroInner, comando, pacote, numeroPacote);
                     if (resultado)
                     {
-                        estadoAtual = Transmissao.getInstance();
-                        processoFinalizado = false;
-                        this.numeroInnerAguardando = numeroInner;
                         // Only one terminal can be awaited per instance at a time, because the
                         // expected command and terminal number live in shared fields.
                         int tempoAguarda = AguardandoResposta(numeroInner, this.comandoEsperado, pacote.Length);
@@ -205,12 +206,12 @@ namespace Brimeno.Inner.Interface
                 processoFinalizado = false;
                 pacote = Utils.VerificaPacote(pacote);
                 this.comandoEsperado = comando;
+                estadoAtual = Transmissao.getInstance();
+                this.numeroInnerAguardando = numeroInner;
                 resultado = innerInterface.SendData(numeroInner, comando, ref pacote);
                 
                 if (resultado)
                 {
-                    estadoAtual = Transmissao.getInstance();
-                    this.numeroInnerAguardando = numeroInner;
                     AguardandoResposta(numeroInner, comando, pacote.Length);
                     return resultadoProcessoFinalizado;
                 }
@@ -288,20 +289,36 @@ namespace Brimeno.Inner.Interface
                     {
                         case 0xCF:
                             // Here the result reflects only whether a queued ticket was taken.
-                            resultado = VerificarBilheteOnline(ref pacote, listaDePacotes);
+                            mutex.WaitOne();
+                            try
+                            {
+                                resultado = VerificarBilheteOnline(ref pacote, listaDePacotes);
+                            }
+                            finally
+                            {
+                                mutex.ReleaseMutex();
+                            }
                             break;
                         case 0xCC:
-                            resultado = VerificarBilheteOffline(ref pacote, listaDePacotes, numeroInner);
+                            mutex.WaitOne();
+                            try
+                            {
+                                resultado = VerificarBilheteOffline(ref pacote, listaDePacotes, numeroInner);
+                            }
+                            finally
+                            {
+                                mutex.ReleaseMutex();
+                            }
                             break;
                         default:                            
                             comandoEsperado = comando;
                             resultadoProcessoFinalizado = false;
+                            estadoAtual = Recepcao.getInstance();
+                            processoFinalizado = false;
+                            numeroInnerAguardando = numeroInner;
                             resultado = innerInterface.ReceiveData(numeroInner, comando, tamanhoResposta);
                             if (resultado)
                             {
-                                estadoAtual = Recepcao.getInstance();
-                                processoFinalizado = false;
-                                numeroInnerAguardando = numeroInner;
                                 // The wait is sized from tamanhoResposta, since pacote was just
                                 // allocated with that length.
                                 AguardandoRespostaDados(numeroInner, comando, pacote.Length);
@@ -454,9 +471,9 @@ namespace Brimeno.Inner.Interface
             {
                 if (numeroInnerAguardando == e.NumeroInner && e.Comando == comandoEsperado)
                 {
+                    comandoDados = e.Pacote;
                     resultadoProcessoFinalizado = true;
                     processoFinalizado = true;
-                    comandoDados = e.Pacote;
                 }
             }
         }

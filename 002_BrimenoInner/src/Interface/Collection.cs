@@ -78,7 +78,10 @@ namespace Brimeno.Inner.Interface
 
         public void Limpar()
         {
-            envelope.Clear();
+            lock (envelope)
+            {
+                envelope.Clear();
+            }
         }
 
     }
