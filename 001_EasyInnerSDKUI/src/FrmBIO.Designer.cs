@@ -1000,8 +1000,8 @@ namespace EasyInnerSDK.UI
       // ofgBase
       // 
       this.ofgBase.FileName = "*.mdb";
-      this.ofgBase.Filter = "*.mdb|Base de Dados";
-      this.ofgBase.FilterIndex = 2;
+      this.ofgBase.Filter = "Base de Dados|*.mdb";
+      this.ofgBase.FilterIndex = 1;
       // 
       // statusStrip1
       // 

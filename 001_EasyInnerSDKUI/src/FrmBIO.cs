@@ -128,7 +128,7 @@ namespace EasyInnerSDK.UI
 
     /// <summary>
     /// The first call casts the active MDI child of FPai to FrmBIO and caches it in the static
-    /// field. Later calls return the cached form.
+    /// field. Later calls return the cached form until it closes.
     /// </summary>
     public static FrmBIO GetInstance()
     {
@@ -409,8 +409,9 @@ namespace EasyInnerSDK.UI
 
     private void FrmBIO_FormClosed(object sender, FormClosedEventArgs e)
     {
-      // Lets a new FrmBIO initialize after this one closes.
+      // Lets a new FrmBIO initialize after this one closes, and GetInstance find it.
       aberto = false;
+      UiMainBIO = null;
     }
 
     private void cboDispositivos_Click(object sender, EventArgs e)
@@ -453,7 +454,7 @@ namespace EasyInnerSDK.UI
     {
 
       // The warning shows only when devices are listed but none is chosen. An empty list is
-      // enumerated again and its first entry selected before the device is opened.
+      // enumerated again and its first entry, if any, selected before the device is opened.
       if (cboDispositivos.SelectedIndex == -1 && cboDispositivos.Items.Count > 0)
       {
         MessageBox.Show("Não foi selecionado nenhum dispositivo");
@@ -466,7 +467,8 @@ namespace EasyInnerSDK.UI
           // ProcurarHamster appends to the list without clearing it, so it is only called while
           // the list is empty.
           ProcurarHamster();
-          cboDispositivos.SelectedIndex = 0;
+          if (cboDispositivos.Items.Count > 0)
+            cboDispositivos.SelectedIndex = 0;
         }
 
         BioController.AbrirDispositivo();

@@ -33,6 +33,15 @@ namespace EasyInnerSDKUI.Tests
         }
 
         [Fact]
+        public void FormReabertoEOQueGetInstanceDevolve()
+        {
+            Assert.Same(frm, p.Ui(() => FrmBIO.GetInstance()));
+            p.Reabrir();
+            Assert.Same(p.Frm, p.Ui(() => FrmBIO.GetInstance()));
+            Assert.Equal(new[] { "Hamster (ID:00)" }, p.Ui(() => p.Frm.cboDispositivos.Items.Cast<object>().Select(i => i.ToString()).ToArray()));
+        }
+
+        [Fact]
         public void InnerQueNaoVemTerminaEmMensagem()
         {
             p.Inner(9);
@@ -153,8 +162,20 @@ namespace EasyInnerSDKUI.Tests
         }
 
         [Fact]
-        public void CapturaSemCartaoOuComPoucoContrasteERecusada()
+        public void CapturaSemLeitorSemCartaoOuComPoucoContrasteERecusada()
         {
+            Environment.SetEnvironmentVariable("NBIO_DEDO", p.Dedo + ".ausente");
+            try
+            {
+                p.Ui(() => frm.cboDispositivos.Items.Clear());
+                p.Clicar("btnIniciar_Click");
+                Assert.Equal("Nenhum dispositivo selecionado", p.Ui(() => frm.lblStatusCaptura.Text));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("NBIO_DEDO", p.Dedo);
+            }
+            p.Clicar("btnIniciar_Click");
             p.Ui(() => frm.cboDispositivos.SelectedIndex = 0);
             p.Clicar("btnIniciar_Click");
             p.Ui(() => frm.txtCartao.Text = "");

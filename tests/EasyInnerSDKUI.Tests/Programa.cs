@@ -96,6 +96,15 @@ namespace EasyInnerSDKUI.Tests
             }
         }
 
+        /// <summary>Closes the form and opens a new one in the same MDI parent, as the start does.</summary>
+        public void Reabrir()
+        {
+            Form pai = Ui(() => Frm.MdiParent);
+            Ui(() => Frm.Close());
+            Frm = (FrmBIO)pai.Invoke(new Func<FrmBIO>(() => new FrmBIO(pai)));
+            Ui(() => Frm.txtPorta.Value = Porta);
+        }
+
         public T Ui<T>(Func<T> funcao)
         {
             return (T)Frm.Invoke(funcao);
