@@ -288,27 +288,10 @@ namespace Brimeno.Inner.Interface
                     switch (comando)
                     {
                         case 0xCF:
-                            // Here the result reflects only whether a queued ticket was taken.
-                            mutex.WaitOne();
-                            try
-                            {
-                                resultado = VerificarBilheteOnline(ref pacote, listaDePacotes);
-                            }
-                            finally
-                            {
-                                mutex.ReleaseMutex();
-                            }
-                            break;
                         case 0xCC:
-                            mutex.WaitOne();
-                            try
-                            {
-                                resultado = VerificarBilheteOffline(ref pacote, listaDePacotes, numeroInner);
-                            }
-                            finally
-                            {
-                                mutex.ReleaseMutex();
-                            }
+                            // Here the result reflects only whether a queued ticket was taken, read
+                            // under the mutex shared with ticket arrival.
+                            resultado = ReceiveDataNoResponse(numeroInner, comando, ref pacote, tamanhoResposta);
                             break;
                         default:                            
                             comandoEsperado = comando;
