@@ -2,6 +2,7 @@ using System;
 using Brimeno.Inner.Comunicacao;
 using Brimeno.Inner.TiposResposta;
 using Brimeno.Inner.Estados;
+using Brimeno.Inner.Constantes;
 
 namespace Brimeno.Inner.Bilhetes
 {
@@ -24,10 +25,10 @@ namespace Brimeno.Inner.Bilhetes
         {
             try
             {
-                byte[] bilheteTratado = new byte[10];
+                byte[] bilheteTratado = new byte[Constante.POSICAO_FINAL_BILHETE_OFF_PADRAO_BRIMENO];
                 // Bytes 7 to 16 are copied first; positions 6 to 9 are then overwritten with bytes
                 // 19 to 22.
-                Array.Copy(pacote, 7, bilheteTratado, 0, 10);
+                Array.Copy(pacote, Constante.POSICAO_INICIAL_BILHETE, bilheteTratado, 0, Constante.POSICAO_FINAL_BILHETE_OFF_PADRAO_BRIMENO);
                 bilheteTratado[6] = pacote[19];
                 bilheteTratado[7] = pacote[20];
                 bilheteTratado[8] = pacote[21];
@@ -38,7 +39,7 @@ namespace Brimeno.Inner.Bilhetes
                 Equipamento.getInstanceInnerInterface().RaiseTicket(Convert.ToInt32(innerAtual.NumeroInner), bilheteTratado, ref eventoRecebido);
                 if (eventoRecebido)
                 {
-                    innerAtual.SendResponse(innerAtual.NumeroInner, pacote[3], 6);
+                    innerAtual.SendResponse(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
                 }
                 return true;
             }

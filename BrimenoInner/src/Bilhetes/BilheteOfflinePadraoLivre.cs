@@ -30,8 +30,8 @@ namespace Brimeno.Inner.Bilhetes
                 //Bilhete Online Padrão Brimeno (22 bytes)
                 //Bilhete Online Padrão Livre (22 bytes)
 
-                byte[] temp = new byte[16];
-                System.Array.Copy(pacote, 7, temp, 0, 16);
+                byte[] temp = new byte[Constante.POSICAO_FINAL_BILHETE_OFF_PADRAO_LIVRE];
+                System.Array.Copy(pacote, Constante.POSICAO_INICIAL_BILHETE, temp, 0, Constante.POSICAO_FINAL_BILHETE_OFF_PADRAO_LIVRE);
 
                 bool respondeuAck = false;
                 Equipamento.getInstanceInnerInterface().RaiseTicket(Convert.ToInt32(innerAtual.NumeroInner), temp, ref respondeuAck);
@@ -40,7 +40,7 @@ namespace Brimeno.Inner.Bilhetes
                 // respondeuAck false, no reply is sent to the Inner.
                 if (respondeuAck)
                 {
-                    innerAtual.SendResponse((int)innerAtual.NumeroInner, pacote[3], 6);
+                    innerAtual.SendResponse((int)innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
                 }
 
                 return true;

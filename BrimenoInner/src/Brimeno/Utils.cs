@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Brimeno.Inner.Comunicacao;
 using Brimeno.Inner.Bilhetes;
+using Brimeno.Inner.Constantes;
 
 namespace Brimeno
 {
@@ -77,10 +78,10 @@ namespace Brimeno
         {
             IDictionary<int, BilhetesAbstract> dicionarioTipoBilhete = new Dictionary<int, BilhetesAbstract>();
 
-            dicionarioTipoBilhete.Add(1, BilheteOfflinePadraoLivre.getInstance());
-            dicionarioTipoBilhete.Add(0, BilheteOfflinePadraoBrimeno.getInstance());
-            dicionarioTipoBilhete.Add(11, BilheteOnline.getInstance());
-            dicionarioTipoBilhete.Add(10, BilheteOnline.getInstance());
+            dicionarioTipoBilhete.Add(Constante.BILHETE_OFFLINE_PADRAO_LIVRE, BilheteOfflinePadraoLivre.getInstance());
+            dicionarioTipoBilhete.Add(Constante.BILHETE_OFFLINE_PADRAO_BRIMENO, BilheteOfflinePadraoBrimeno.getInstance());
+            dicionarioTipoBilhete.Add(Constante.BILHETE_ONLINE_PADRAO_LIVRE, BilheteOnline.getInstance());
+            dicionarioTipoBilhete.Add(Constante.BILHETE_ONLINE_PADRAO_BRIMENO, BilheteOnline.getInstance());
 
             return dicionarioTipoBilhete;
         }

@@ -314,7 +314,7 @@ namespace Brimeno.Inner.Comunicacao
                 {
                     return TipoNack.getInstance();
                 }
-                else if (pacote[0] == 0 && pacote[1] == Constante.TAMANHO_LONG_ACK && pacote[2] == 1 && pacote[3] == Constante.COMANDO_ACK)
+                else if (pacote[0] == 0 && pacote[1] == Constante.TAMANHO_LONG_ACK && pacote[2] == 1 && pacote[Constante.POSICAO_COMANDO_INNER] == Constante.COMANDO_ACK)
                 {
                     return TipoLongAck.getInstance();
                 }

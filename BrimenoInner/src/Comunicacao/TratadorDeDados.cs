@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Net.Sockets;
+using Brimeno.Inner.Constantes;
 namespace Brimeno.Inner.Interface
 {
     /// <summary>
@@ -25,9 +26,9 @@ namespace Brimeno.Inner.Interface
             {
                 if (pacote != null)
                 {
-                    // Payloads of up to 500 bytes (0x1F4) use the simple header; larger ones are
+                    // Payloads up to TAMANHO_MAXIMO_DADOS bytes use the simple header; larger ones are
                     // split into numbered blocks.
-                    if (!(pacote.Length > 0x1F4))
+                    if (!(pacote.Length > Constante.TAMANHO_MAXIMO_DADOS))
                     {
                         this.MontarPacoteCabecalhoSimples(comando, pacote);
                     }
@@ -52,10 +53,10 @@ namespace Brimeno.Inner.Interface
         /// </summary>
         public void PreparandoDadosRecepcao(byte comando, long tamanhoResposta)
         {            
-            byte[] pacote = new byte[5];
+            byte[] pacote = new byte[Constante.TAMANHO_CABECALHO_RECEPCAO];
             try
             {
-            Array.Copy(MontarTamanhoPacoteDoisBytes(5), pacote, 2);
+            Array.Copy(MontarTamanhoPacoteDoisBytes(Constante.TAMANHO_CABECALHO_RECEPCAO), pacote, 2);
             pacote[2] = comando;
             Array.Copy(MontarTamanhoPacoteDoisBytes(tamanhoResposta), 0, pacote, 3, 2);
             bufferSaida.Adicionar(pacote);
@@ -76,7 +77,7 @@ namespace Brimeno.Inner.Interface
         {
             try
             {
-                if (!(pacote.Length > 0x1F4))
+                if (!(pacote.Length > Constante.TAMANHO_MAXIMO_DADOS))
                 {
                     this.MontarPacoteCabecalhoSimples(comando, pacote);
                 }
@@ -105,17 +106,17 @@ namespace Brimeno.Inner.Interface
             long contador = 0;
             do
             {
-                tamanhoPacote = (((pacote.Length - contador) > 0x1F4) ? 0x1F4 : (tamanhoTotalAEnviarBytes - contador));
-                int tamanhoIntPacoteAtual = 9 + (Int32)tamanhoPacote;
+                tamanhoPacote = (((pacote.Length - contador) > Constante.TAMANHO_MAXIMO_DADOS) ? Constante.TAMANHO_MAXIMO_DADOS : (tamanhoTotalAEnviarBytes - contador));
+                int tamanhoIntPacoteAtual = Constante.TAMANHO_CABECALHO_COMPOSTO + (Int32)tamanhoPacote;
                 byte[] innerPacote = new byte[tamanhoIntPacoteAtual];
                 byte[] dadoBytes = this.MontarTamanhoPacoteDoisBytes(tamanhoIntPacoteAtual);                
                 Array.Copy(dadoBytes, innerPacote, dadoBytes.Length);
                 // Byte 2 is 0 and byte 3 is numeroPacote + 1.
                 innerPacote[2] = 0x00;
                 innerPacote[3] = ((byte)(numeroPacote + 1));
-                // For command 0x88 the offset is written as a big-endian UInt16 and bytes 6 and 7
+                // For command 136 the offset is written as a big-endian UInt16 and bytes 6 and 7
                 // are zero, instead of the total size.
-                if (comando == 0x88)
+                if (comando == Constante.COMANDO_ENVIO_LISTA_INNER_ACESSO)
                 {
                     byte[] dadoAuxiliar = MontarTamanhoPacoteDoisBytes136((UInt16)contador);
                     Array.Copy(dadoAuxiliar, 0x00, innerPacote, 0x04, dadoAuxiliar.Length);
@@ -132,7 +133,7 @@ namespace Brimeno.Inner.Interface
                     Array.Copy(dadoBytes, 0x00, innerPacote, 0x06, dadoBytes.Length);
                 }
                 innerPacote[8] = comando;
-                Array.Copy(pacote, contador, innerPacote, (Int64)0x09, tamanhoPacote);
+                Array.Copy(pacote, contador, innerPacote, Constante.TAMANHO_CABECALHO_COMPOSTO, tamanhoPacote);
                 contador += tamanhoPacote;
                 this.bufferSaida.Adicionar(innerPacote);
             }
@@ -143,14 +144,14 @@ namespace Brimeno.Inner.Interface
         {
             // A simple frame is 2 length bytes, 1 command byte and the payload; the length counts
             // all of them.
-            int tamanhoDados = 3 + pacote.Length;
+            int tamanhoDados = Constante.TAMANHO_CABECALHO_SIMPLES + pacote.Length;
             byte[] innerPacote = new byte[tamanhoDados];
             byte[] dadoBytes = this.MontarTamanhoPacoteDoisBytes(tamanhoDados);
             Array.Copy(dadoBytes, innerPacote, dadoBytes.Length);
             innerPacote[2] = comando;
             if (pacote.Length > 0)
             {
-                Array.Copy(pacote, 0, innerPacote, 3, tamanhoDados - 3);
+                Array.Copy(pacote, 0, innerPacote, Constante.TAMANHO_CABECALHO_SIMPLES, tamanhoDados - Constante.TAMANHO_CABECALHO_SIMPLES);
             }
             this.bufferSaida.Adicionar(innerPacote);
         }
@@ -163,7 +164,7 @@ namespace Brimeno.Inner.Interface
             try
             {
                 tamanhoBytes[1] = (byte)(tamanho & 0xff);  
-                tamanho = (tamanho & 0xff00) / 0x100;  
+                tamanho = (tamanho & 0xff00) / Constante.BASE_CALCULO_TAMANHO_PACOTE;  
                 tamanhoBytes[0] = tamanho >= 0 ? (byte)tamanho : (byte)(tamanho + 256);
                 return tamanhoBytes;
             }

@@ -22,7 +22,7 @@ namespace Brimeno.Inner.Estados
         public override bool VerificaBilhete(byte[] pacote, InnerClient innerCliente)
         {
 
-            if (pacote != null && pacote.Length > 3 && pacote[3] == 230)
+            if (pacote != null && pacote.Length > Constante.POSICAO_COMANDO_INNER && pacote[Constante.POSICAO_COMANDO_INNER] == Constante.COMANDO_TICKET)
             {
                 return true;
             }
@@ -34,10 +34,10 @@ namespace Brimeno.Inner.Estados
         {
             if ((tipoResposta.GetType() == typeof(TipoDados)) &&
                 (pacote != null) && (pacote.Length > 27) &&
-                (pacote[3] == 216))
+                (pacote[Constante.POSICAO_COMANDO_INNER] == Constante.COMANDO_IDENTIFICACAO))
             {
                 innerCliente.NumeroInner = ((((pacote[26] * 256) + pacote[27]) * 100) + (pacote[5] + 1));
-                innerCliente.SendResponse(innerCliente.NumeroInner, pacote[3], 6);
+                innerCliente.SendResponse(innerCliente.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
                 innerCliente.AdicionarCliente(innerCliente.NumeroInner);
                 Equipamento.getInstanceInnerInterface().RaiseConnected(Convert.ToInt32(innerCliente.NumeroInner), innerCliente.Cliente.Client);
                 

@@ -21,7 +21,7 @@ namespace Brimeno.Inner.Estados
         public override bool VerificaBilhete(byte[] pacote, InnerClient innerCliente)
         {
 
-            if (pacote != null && pacote.Length > 3 && pacote[3] == 230)
+            if (pacote != null && pacote.Length > Constante.POSICAO_COMANDO_INNER && pacote[Constante.POSICAO_COMANDO_INNER] == Constante.COMANDO_TICKET)
             {
                 return true;
             }

@@ -1,6 +1,7 @@
 using System;
 using Brimeno.Inner.Comunicacao;
 using Brimeno.Inner.TiposResposta;
+using Brimeno.Inner.Constantes;
 
 namespace Brimeno.Inner.Estados
 {
@@ -22,7 +23,7 @@ namespace Brimeno.Inner.Estados
         {
             try
             {
-                if (pacote[3] == 0xE6)
+                if (pacote[Constante.POSICAO_COMANDO_INNER] == Constante.COMANDO_TICKET)
                 {
                     // The ticket type is read from the decimal digits of bytes 5 and 6 joined
                     // together; an unknown type throws and is logged.
@@ -47,10 +48,10 @@ namespace Brimeno.Inner.Estados
             if (tipoResposta.GetType() == typeof(TipoDados))
             {
                 // The five header bytes are removed before the payload is raised.
-                byte[] tamanhoPacote = new byte[pacote.Length - 5];
-                Array.Copy(pacote, 5, tamanhoPacote, 0, tamanhoPacote.Length);
-                Equipamento.getInstanceInnerInterface().RaiseData(innerAtual.NumeroInner, pacote[3], tamanhoPacote);
-                return innerAtual.SendResponse(innerAtual.NumeroInner, pacote[3], 0x06);
+                byte[] tamanhoPacote = new byte[pacote.Length - Constante.TAMANHO_CABECALHO_RECEPCAO];
+                Array.Copy(pacote, Constante.TAMANHO_CABECALHO_RECEPCAO, tamanhoPacote, 0, tamanhoPacote.Length);
+                Equipamento.getInstanceInnerInterface().RaiseData(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], tamanhoPacote);
+                return innerAtual.SendResponse(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
             }
             else
             {

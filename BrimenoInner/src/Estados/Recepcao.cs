@@ -2,6 +2,7 @@ using System;
 using Brimeno.Inner.Comunicacao;
 using System.Net.Sockets;
 using Brimeno.Inner.TiposResposta;
+using Brimeno.Inner.Constantes;
 
 namespace Brimeno.Inner.Estados
 {
@@ -22,9 +23,9 @@ namespace Brimeno.Inner.Estados
         {
             try
             {
-                // Only command 0xE6 is reported as a punch record in this state; it is flagged but
+                // Only COMANDO_TICKET is reported as a punch record in this state; it is flagged but
                 // not processed here.
-                if (pacote[3] == 0xE6)                
+                if (pacote[Constante.POSICAO_COMANDO_INNER] == Constante.COMANDO_TICKET)                
                     return true;                
                 else
                    return false;
@@ -44,24 +45,24 @@ namespace Brimeno.Inner.Estados
             {
                 // Packets for any command other than the one awaited are not consumed in this
                 // state.
-                if (pacote[3] == innerAtual.ComandoEsperado)
+                if (pacote[Constante.POSICAO_COMANDO_INNER] == innerAtual.ComandoEsperado)
                 {
-                    innerAtual.SendResponse(innerAtual.NumeroInner, pacote[3], 6);
+                    innerAtual.SendResponse(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
                     // The write offset is the number of bytes already received, so each packet is
                     // appended after the previous one.
                     long bytesRestantes = (innerAtual.BytesResposta.Length) - innerAtual.TamanhoBytesAReceber;
                     // The first five bytes are header; the payload starts at byte 5.
-                    long tamanhoPacoteAtual = pacote.Length - 5;
+                    long tamanhoPacoteAtual = pacote.Length - Constante.TAMANHO_CABECALHO_RECEPCAO;
                     // The copy is capped at the bytes still expected, so a packet longer than the
                     // remainder cannot overrun BytesResposta.
-                    Array.Copy(pacote, 5, innerAtual.BytesResposta, bytesRestantes, innerAtual.TamanhoBytesAReceber > tamanhoPacoteAtual ? tamanhoPacoteAtual : innerAtual.TamanhoBytesAReceber);
+                    Array.Copy(pacote, Constante.TAMANHO_CABECALHO_RECEPCAO, innerAtual.BytesResposta, bytesRestantes, innerAtual.TamanhoBytesAReceber > tamanhoPacoteAtual ? tamanhoPacoteAtual : innerAtual.TamanhoBytesAReceber);
                     innerAtual.TamanhoBytesAReceber = innerAtual.TamanhoBytesAReceber - (tamanhoPacoteAtual);
                     // Once all expected bytes have arrived, the timeout stops, the whole buffer is
                     // raised as one Data event and the terminal returns to Pronto.
                     if (innerAtual.TamanhoBytesAReceber <= 0)
                     {
                         innerAtual.CountTimeout = -1;
-                        Equipamento.getInstanceInnerInterface().RaiseData(Convert.ToInt32(innerAtual.NumeroInner), pacote[3], innerAtual.BytesResposta);
+                        Equipamento.getInstanceInnerInterface().RaiseData(Convert.ToInt32(innerAtual.NumeroInner), pacote[Constante.POSICAO_COMANDO_INNER], innerAtual.BytesResposta);
                         innerAtual.BytesResposta = new byte[0];
                         Equipamento.getInstanceInners()[innerAtual.NumeroInner].Estado = Pronto.getInstance();
                     }

@@ -28,7 +28,7 @@ namespace Brimeno.Inner.Estados
         {
             try
             {
-                if (pacote[3] == Constante.COMANDO_TICKET)
+                if (pacote[Constante.POSICAO_COMANDO_INNER] == Constante.COMANDO_TICKET)
                 {
                     return true;
                 }
@@ -46,7 +46,7 @@ namespace Brimeno.Inner.Estados
             {
                 // A reply is accepted only if it answers the command that was sent. A long ACK is
                 // accepted whatever its command byte.
-                if ((pacote[3] == innerAtual.ComandoEsperado) || (tipoResposta.GetType() == typeof(TipoLongAck)))
+                if ((pacote[Constante.POSICAO_COMANDO_INNER] == innerAtual.ComandoEsperado) || (tipoResposta.GetType() == typeof(TipoLongAck)))
                 {
                     //Processar o pacote.
                     if (tipoResposta.Processar(pacote, ref innerAtual))

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Threading;
 using Brimeno.Inner.Comunicacao;
 using Brimeno.Inner.Estados;
+using Brimeno.Inner.Constantes;
 using System.Collections;
 
 
@@ -62,8 +63,8 @@ namespace Brimeno.Inner.Interface
 
         public bool InitComm()
         {
-            // Uses the default port 3570 when no port is given.
-            return innerInterface.InitComm(3570);
+            // Uses the default port, PORTA_PADRAO, when no port is given.
+            return innerInterface.InitComm(Constante.PORTA_PADRAO);
         }
 
         public bool FinishComm()
@@ -153,7 +154,7 @@ namespace Brimeno.Inner.Interface
             {
                 switch (comando)
                 {
-                    case 0xCF:
+                    case Constante.COMANDO_RECEBER_DADOS_ONLINE:
                         // No null check on cliente here; an unknown device throws, and the catch
                         // logs it and returns false.
                         if (cliente.Dados.Count() > 0)
@@ -162,12 +163,12 @@ namespace Brimeno.Inner.Interface
                             return true;
                         }
                         return false;
-                    case 0xCC:
+                    case Constante.COMANDO_RECEBER_BILHETE_OFFLINE:
                         if (cliente.Bilhetes.Count() > 0)
                         {
-                            // 0x06 is sent as the acknowledgement, and SendResponse also removes
+                            // COMANDO_ACK is sent as the acknowledgement, and SendResponse also removes
                             // the queued punch.
-                            SendResponse(numeroInner, 0x06);
+                            SendResponse(numeroInner, Constante.COMANDO_ACK);
                             return true;
                         }
                         return false;
@@ -203,7 +204,7 @@ namespace Brimeno.Inner.Interface
                 {
                     switch (comando)
                     {
-                        case 0xCF:
+                        case Constante.COMANDO_RECEBER_DADOS_ONLINE:
                             if (cliente.Dados.Count() > 0)
                             {
                                 // The stored array is handed out as is, so its length is what was
@@ -213,13 +214,13 @@ namespace Brimeno.Inner.Interface
                                 return true;
                             }
                             return false;
-                        case 0xCC:
+                        case Constante.COMANDO_RECEBER_BILHETE_OFFLINE:
                             if (cliente.Bilhetes.Count() > 0)
                             {
                                 // Read before SendResponse, because SendResponse removes the punch
                                 // from the queue.
                                 pacote = cliente.Bilhetes.Item(0);
-                                SendResponse(numeroInner, 0x06);
+                                SendResponse(numeroInner, Constante.COMANDO_ACK);
                                 return true;
                             }
                             return false;
@@ -363,7 +364,7 @@ namespace Brimeno.Inner.Interface
 
                 // Packets of exactly 22 bytes go to the data queue; any other length is treated as
                 // a punch.
-                if (e.Pacote.Length == 22)
+                if (e.Pacote.Length == Constante.BILHETE_ONLINE_TAMANHO_TOTAL)
                 {
                     CollectionClient cliente = envelope.Item(e.NumeroInner);
                     cliente.Dados.Adicionar(bilhete);

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Brimeno.Inner.Comunicacao;
 using Brimeno.Inner.Estados;
+using Brimeno.Inner.Constantes;
 
 namespace Brimeno.Inner.Interface
 {
@@ -53,12 +54,12 @@ namespace Brimeno.Inner.Interface
         }
                 
         /// <summary>
-        /// Uses the default port 3570.
+        /// Uses the default port, PORTA_PADRAO.
         /// </summary>
         public bool InitComm()
         {
             InicializarColecao();           
-            return innerInterface.InitComm(3570);                   
+            return innerInterface.InitComm(Constante.PORTA_PADRAO);                   
         }
 
         private static void InicializarColecao()
@@ -167,10 +168,10 @@ namespace Brimeno.Inner.Interface
         /// </summary>
         private int CalculoTempoAguardaResposta(int comando, int tamanhoPacote)
         {
-            if(comando ==  0x73)
-                tamanhoPacote = 45000;
-            else if (comando == 0xDC)
-                tamanhoPacote = 3000;
+            if(comando ==  Constante.COMANDO_ENVIO_LISTA_VARIAVEL)
+                tamanhoPacote = Constante.TAMANHO_MAXIMO_LISTA_INNER_NET;
+            else if (comando == Constante.COMANDO_REQUISICAO_BIO)
+                tamanhoPacote = Constante.TEMPO_MAXIMO_REQUISICAO_BIO;
 
             int tempoAguarda = Equipamento.getInstanceConfiguracao().TryCount + (tamanhoPacote);            
             return tempoAguarda;
@@ -287,8 +288,8 @@ namespace Brimeno.Inner.Interface
                 {
                     switch (comando)
                     {
-                        case 0xCF:
-                        case 0xCC:
+                        case Constante.COMANDO_RECEBER_DADOS_ONLINE:
+                        case Constante.COMANDO_RECEBER_BILHETE_OFFLINE:
                             // Here the result reflects only whether a queued ticket was taken, read
                             // under the mutex shared with ticket arrival.
                             resultado = ReceiveDataNoResponse(numeroInner, comando, ref pacote, tamanhoResposta);
@@ -345,9 +346,9 @@ namespace Brimeno.Inner.Interface
                 {
                     switch (comando)
                     {
-                        case 0xCF:
+                        case Constante.COMANDO_RECEBER_DADOS_ONLINE:
                             return VerificarBilheteOnline(ref pacote, listaDePacotes);
-                        case 0xCC:
+                        case Constante.COMANDO_RECEBER_BILHETE_OFFLINE:
                             return VerificarBilheteOffline(ref pacote, listaDePacotes, numeroInner);
                         default:
                             return false;
@@ -371,10 +372,10 @@ namespace Brimeno.Inner.Interface
         private bool VerificarBilheteOffline(ref byte[] pacote, CollectionClient listaDePacotes, int numeroInner)
         {
             // Always a 16-byte array; tickets longer than 16 bytes would make the copy throw.
-            pacote = new byte[16];
+            pacote = new byte[Constante.BILHETE_OFFLINE_TAMANHO_TOTAL];
             if (listaDePacotes.Bilhetes.Count() > 0)
             {
-                pacote = new byte[16];
+                pacote = new byte[Constante.BILHETE_OFFLINE_TAMANHO_TOTAL];
                 Array.Copy(listaDePacotes.Bilhetes.Item(0), pacote, listaDePacotes.Bilhetes.Item(0).Length);
                 // Dequeues the oldest offline ticket after copying it.
                 listaDePacotes.Bilhetes.Remover(0);
@@ -392,7 +393,7 @@ namespace Brimeno.Inner.Interface
                 {
                     // The array handed out is the queued one itself, replacing the 22-byte
                     // allocation.
-                    pacote = new byte[22];
+                    pacote = new byte[Constante.BILHETE_ONLINE_TAMANHO_TOTAL];
                     pacote = listaDePacotes.Dados.Item(0);
                     listaDePacotes.Dados.Remover(0);
                     return true;
@@ -478,7 +479,7 @@ namespace Brimeno.Inner.Interface
                 Array.Copy(e.Pacote, 0, pacote, 0, pacote.Length);
                 // 22-byte tickets go to the online queue; any other length goes to the offline
                 // queue.
-                if (e.Pacote.Length == 22)
+                if (e.Pacote.Length == Constante.BILHETE_ONLINE_TAMANHO_TOTAL)
                 {
                     CollectionClient listaDePacotes = colecaoDePacotes.Item(e.NumeroInner);
                     listaDePacotes.Dados.Adicionar(pacote);

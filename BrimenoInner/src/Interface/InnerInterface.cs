@@ -298,7 +298,7 @@ namespace Brimeno.Inner.Interface
 
         public bool InitComm()
         {
-            return Servidor.IniciarComunicacao(3570);
+            return Servidor.IniciarComunicacao(Constante.PORTA_PADRAO);
         }
 
         public bool FinishComm()
@@ -318,7 +318,7 @@ namespace Brimeno.Inner.Interface
 
         public bool SendResponse(int numeroInner, byte resposta)
         {
-            return Servidor.SendResponse(numeroInner, 230, resposta);
+            return Servidor.SendResponse(numeroInner, Constante.COMANDO_TICKET, resposta);
         }
 
         public bool ReceiveData(int numeroInner, byte comando, int tamanhoResposta)

@@ -1,6 +1,7 @@
 using System;
 using Brimeno.Inner.Comunicacao;
 using Brimeno.Inner.Interface;
+using Brimeno.Inner.Constantes;
 
 namespace Brimeno.Inner.TiposResposta
 {
@@ -19,7 +20,7 @@ namespace Brimeno.Inner.TiposResposta
         public override bool Processar(byte[] pacote, ref InnerClient innerAtual)
         {
             
-            Equipamento.getInstanceInnerInterface().RaiseAck(Convert.ToInt32(innerAtual.NumeroInner), pacote[3]);
+            Equipamento.getInstanceInnerInterface().RaiseAck(Convert.ToInt32(innerAtual.NumeroInner), pacote[Constante.POSICAO_COMANDO_INNER]);
             // An Ack ends the transfer, so any frames still queued for sending are dropped and the
             // timeout is disabled.
             innerAtual.PacoteDados.BufferSaida.Limpar();

@@ -1,5 +1,6 @@
 using System;
 using Brimeno.Inner.Comunicacao;
+using Brimeno.Inner.Constantes;
 
 namespace Brimeno.Inner.TiposResposta
 {
@@ -23,7 +24,7 @@ namespace Brimeno.Inner.TiposResposta
             {
                 // The first two bytes hold the packet length, high byte first: 0x01,0x2C gives
                 // 300.
-                int tamanhoPacote = pacote[1] + (pacote[0] * 256);
+                int tamanhoPacote = pacote[1] + (pacote[0] * Constante.BASE_CALCULO_TAMANHO_PACOTE);
 
                 // If the buffer holds fewer bytes than the header declares, an empty array is
                 // returned.
@@ -38,7 +39,7 @@ namespace Brimeno.Inner.TiposResposta
 
         private bool ValidarNumeroInner(byte[] pacote, InnerClient innerCliente)
         {
-            if (innerCliente.NumeroInner != -1)
+            if (innerCliente.NumeroInner != Constante.INNER_INVALIDO)
             {
                 // Byte 2 must match the terminal number minus one, either taken modulo 100 or
                 // taken whole; a terminal number of -1 skips the check.

@@ -1,6 +1,7 @@
 using System;
 using Brimeno.Inner.Comunicacao;
 using Brimeno.Inner.Estados;
+using Brimeno.Inner.Constantes;
 
 namespace Brimeno.Inner.TiposResposta
 {
@@ -19,7 +20,7 @@ namespace Brimeno.Inner.TiposResposta
 
         public override byte[] TratarPacoteRecebido(ref byte[] pacote, InnerClient innerCliente)
         {
-            int tamanhoPacote = 7;
+            int tamanhoPacote = Constante.TAMANHO_LONG_ACK;
             if (pacote.Length < tamanhoPacote)
                 return new byte[0];
             byte[] respostaPacote = new byte[tamanhoPacote];
@@ -31,7 +32,7 @@ namespace Brimeno.Inner.TiposResposta
 
             if (innerAtual.PacoteDados.BufferSaida.Count() > 0)
             {
-                innerAtual.NotificarObserver(innerAtual.PacoteDados.BufferSaida.Item(0), "E", DateTime.Now);
+                innerAtual.NotificarObserver(innerAtual.PacoteDados.BufferSaida.Item(0), Constante.Envio, DateTime.Now);
                 // Frames are sent in queue order, each removed only after it has been sent.
                 Equipamento.getInstanceInners()[innerAtual.NumeroInner].Cliente.Client.Send(innerAtual.PacoteDados.BufferSaida.Item(0));
                 innerAtual.PacoteDados.BufferSaida.Remover(0);
@@ -40,12 +41,12 @@ namespace Brimeno.Inner.TiposResposta
                 if(innerAtual.PacoteDados.BufferSaida.Count() > 0)
                 {
                     // Between blocks the timeout is the base delay; after the last block it grows
-                    // by 0.02 per byte sent. Example: a 100 delay with 5000 bytes gives 200.
+                    // by TEMPO_DE_UM_BYTE per byte sent. Example: a 100 delay with 5000 bytes gives 200.
                     innerAtual.CountTimeout = Equipamento.getInstanceInnerInterface().TimeoutDelay;
                 }
                 else
                 {
-                    innerAtual.CountTimeout = Convert.ToInt64(Equipamento.getInstanceInnerInterface().TimeoutDelay + (innerAtual.TamanhoBytesEnviados * 0.02));
+                    innerAtual.CountTimeout = Convert.ToInt64(Equipamento.getInstanceInnerInterface().TimeoutDelay + (innerAtual.TamanhoBytesEnviados * Constante.TEMPO_DE_UM_BYTE));
                 }
           
                 Equipamento.getInstanceInners()[innerAtual.NumeroInner].Estado = Transmissao.getInstance();

@@ -33,7 +33,7 @@ namespace Brimeno.Inner.TiposResposta
         public override bool Processar(byte[] pacote, ref InnerClient innerAtual)
         {
             // Byte 3 of the trimmed frame is reported as the refused command.
-            Equipamento.getInstanceInnerInterface().RaiseNack(Convert.ToInt32(innerAtual.NumeroInner), pacote[3]);
+            Equipamento.getInstanceInnerInterface().RaiseNack(Convert.ToInt32(innerAtual.NumeroInner), pacote[Constante.POSICAO_COMANDO_INNER]);
             innerAtual.PacoteDados.BufferSaida.Limpar();
             // A count of -1 stops the timeout count for the command that was refused.
             innerAtual.CountTimeout = -1;
