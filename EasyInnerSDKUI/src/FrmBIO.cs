@@ -198,7 +198,7 @@ namespace EasyInnerSDK.UI
     {
       uint count;
       short[] instance;
-      uint nRet = m_NBioAPI.EnumerateDevice(out count, out instance, out m_DeviceInfoEx);
+      m_NBioAPI.EnumerateDevice(out count, out instance, out m_DeviceInfoEx);
 
       for (int i = 0; i < count; i++)
       {
@@ -284,7 +284,7 @@ namespace EasyInnerSDK.UI
         m_NBioAPI.GetVersion(out version);
         uint count;
         short[] instance;
-        uint nRet = m_NBioAPI.EnumerateDevice(out count, out instance, out m_DeviceInfoEx);
+        m_NBioAPI.EnumerateDevice(out count, out instance, out m_DeviceInfoEx);
 
         for (int i = 0; i < count; i++)
         {

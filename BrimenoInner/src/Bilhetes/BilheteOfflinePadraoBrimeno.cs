@@ -36,7 +36,7 @@ namespace Brimeno.Inner.Bilhetes
                 bool eventoRecebido = false;
                 // The handler sets eventoRecebido; the terminal is acknowledged only when it does,
                 // so an unhandled record stays pending on the device.
-                Equipamento.getInstanceInnerInterface().RaiseTicket(Convert.ToInt32(innerAtual.NumeroInner), bilheteTratado, ref eventoRecebido);
+                Equipamento.getInstanceInnerInterface().RaiseTicket(innerAtual.NumeroInner, bilheteTratado, ref eventoRecebido);
                 if (eventoRecebido)
                 {
                     innerAtual.SendResponse(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);

@@ -34,13 +34,13 @@ namespace Brimeno.Inner.Bilhetes
                 System.Array.Copy(pacote, Constante.POSICAO_INICIAL_BILHETE, temp, 0, Constante.POSICAO_FINAL_BILHETE_OFF_PADRAO_LIVRE);
 
                 bool respondeuAck = false;
-                Equipamento.getInstanceInnerInterface().RaiseTicket(Convert.ToInt32(innerAtual.NumeroInner), temp, ref respondeuAck);
+                Equipamento.getInstanceInnerInterface().RaiseTicket(innerAtual.NumeroInner, temp, ref respondeuAck);
 
                 // Only the application decides whether to acknowledge. If the handler leaves
                 // respondeuAck false, no reply is sent to the Inner.
                 if (respondeuAck)
                 {
-                    innerAtual.SendResponse((int)innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
+                    innerAtual.SendResponse(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
                 }
 
                 return true;

@@ -39,8 +39,8 @@ namespace Brimeno.Inner.Bilhetes
                 // The acknowledgement for the command in byte 3 is sent before the application
                 // sees the badge. Whatever the handler puts in respondeuAck is therefore not used
                 // here.
-                innerAtual.SendResponse((int)innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
-                Equipamento.getInstanceInnerInterface().RaiseTicket(Convert.ToInt32(innerAtual.NumeroInner), temp, ref respondeuAck);
+                innerAtual.SendResponse(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
+                Equipamento.getInstanceInnerInterface().RaiseTicket(innerAtual.NumeroInner, temp, ref respondeuAck);
 
                 return true;
             }

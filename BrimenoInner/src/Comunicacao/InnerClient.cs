@@ -210,7 +210,7 @@ namespace Brimeno.Inner.Comunicacao
                 {
                     if (!Equipamento.getInstanceInners()[numeroInner].Cliente.Connected)
                     {
-                        Equipamento.getInstanceInnerInterface().RaiseDisconnected(Convert.ToInt32(numeroInner));
+                        Equipamento.getInstanceInnerInterface().RaiseDisconnected(numeroInner);
                     }
                 }
             }
@@ -231,7 +231,7 @@ namespace Brimeno.Inner.Comunicacao
                 {
                     Equipamento.getInstanceInners()[numeroInner].InnerAtual.pacoteDados.BufferSaida.Limpar();
                     Equipamento.getInstanceInners()[numeroInner].Estado = Pronto.getInstance();
-                    Equipamento.getInstanceInnerInterface().RaiseTimeout(Convert.ToInt32(numeroInner), comandoEsperado);
+                    Equipamento.getInstanceInnerInterface().RaiseTimeout(numeroInner, comandoEsperado);
                     pacotesJaLidos = new byte[0];
                     countTimeout = -1;
                 }
@@ -517,7 +517,6 @@ namespace Brimeno.Inner.Comunicacao
 
                     pacoteDados.PreparandoDadosTransmissao(comando, pacote, numeroPacote);
                     comandoEsperado = comando;
-                    byte[] pacoteTemp = pacoteDados.BufferSaida.Item(0);
 
                     //gera o log de envio.
                     this.NotificarObserver(pacoteDados.BufferSaida.Item(0), Constante.Envio, DateTime.Now);
@@ -585,7 +584,7 @@ namespace Brimeno.Inner.Comunicacao
                         if (!Equipamento.getInstanceInners()[numeroInner].Cliente.Connected)
                         {
                             statusConexao = false;
-                            Equipamento.getInstanceInnerInterface().RaiseDisconnected(Convert.ToInt32(numeroInner));
+                            Equipamento.getInstanceInnerInterface().RaiseDisconnected(numeroInner);
                             return true;
                         }
 
@@ -782,7 +781,7 @@ namespace Brimeno.Inner.Comunicacao
             {
                 //gera o log de envio.
                 this.NotificarObserver(new byte[0], Constante.FINACK, DateTime.Now);
-                Equipamento.getInstanceInnerInterface().RaiseDisconnected(Convert.ToInt32(numeroInner));
+                Equipamento.getInstanceInnerInterface().RaiseDisconnected(numeroInner);
             }
             catch (KeyNotFoundException) { }
             catch (Exception x) { Utils.GravarErros(x); }

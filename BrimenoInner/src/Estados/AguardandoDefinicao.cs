@@ -39,7 +39,7 @@ namespace Brimeno.Inner.Estados
                 innerCliente.NumeroInner = ((((pacote[26] * 256) + pacote[27]) * 100) + (pacote[5] + 1));
                 innerCliente.SendResponse(innerCliente.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
                 innerCliente.AdicionarCliente(innerCliente.NumeroInner);
-                Equipamento.getInstanceInnerInterface().RaiseConnected(Convert.ToInt32(innerCliente.NumeroInner), innerCliente.Cliente.Client);
+                Equipamento.getInstanceInnerInterface().RaiseConnected(innerCliente.NumeroInner, innerCliente.Cliente.Client);
                 
                 Equipamento.getInstanceInners()[innerCliente.NumeroInner].Estado = Pronto.getInstance();
 

@@ -62,7 +62,7 @@ namespace Brimeno.Inner.Estados
                     if (innerAtual.TamanhoBytesAReceber <= 0)
                     {
                         innerAtual.CountTimeout = -1;
-                        Equipamento.getInstanceInnerInterface().RaiseData(Convert.ToInt32(innerAtual.NumeroInner), pacote[Constante.POSICAO_COMANDO_INNER], innerAtual.BytesResposta);
+                        Equipamento.getInstanceInnerInterface().RaiseData(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], innerAtual.BytesResposta);
                         innerAtual.BytesResposta = new byte[0];
                         Equipamento.getInstanceInners()[innerAtual.NumeroInner].Estado = Pronto.getInstance();
                     }

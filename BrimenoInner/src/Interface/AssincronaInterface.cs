@@ -192,8 +192,6 @@ namespace Brimeno.Inner.Interface
             CollectionClient cliente;
             try
             {
-                // pacoteAux is allocated but never read.
-                byte[] pacoteAux = new byte[tamanhoResposta];
                 // Preset to the requested size, so a miss still returns a zeroed buffer of that
                 // length.
                 pacote = new byte[tamanhoResposta];

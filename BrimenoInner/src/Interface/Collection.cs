@@ -51,7 +51,7 @@ namespace Brimeno.Inner.Interface
         {
             lock (envelope)
             {
-                return (long)envelope.Count;
+                return envelope.Count;
             }
         }
 

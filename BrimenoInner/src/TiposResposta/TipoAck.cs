@@ -20,7 +20,7 @@ namespace Brimeno.Inner.TiposResposta
         public override bool Processar(byte[] pacote, ref InnerClient innerAtual)
         {
             
-            Equipamento.getInstanceInnerInterface().RaiseAck(Convert.ToInt32(innerAtual.NumeroInner), pacote[Constante.POSICAO_COMANDO_INNER]);
+            Equipamento.getInstanceInnerInterface().RaiseAck(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER]);
             // An Ack ends the transfer, so any frames still queued for sending are dropped and the
             // timeout is disabled.
             innerAtual.PacoteDados.BufferSaida.Limpar();

@@ -20,12 +20,11 @@ namespace Brimeno.Inner.TiposResposta
 
         public override byte[] TratarPacoteRecebido(ref byte[] pacote, InnerClient innerCliente)
         {
-            // Keeps only the first 5 bytes of the frame; tamanhoData is computed but not used.
+            // Keeps only the first 5 bytes of the frame.
             int stx_len_checksum = 5;
             if (pacote.Length < stx_len_checksum)
                 return new byte[0];
             byte[] pacoteTrimado = new byte[stx_len_checksum];
-            int tamanhoData = pacote.Length - stx_len_checksum;            
             Array.Copy(pacote, 0, pacoteTrimado, 0, stx_len_checksum);            
             return pacoteTrimado;
         }
@@ -33,7 +32,7 @@ namespace Brimeno.Inner.TiposResposta
         public override bool Processar(byte[] pacote, ref InnerClient innerAtual)
         {
             // Byte 3 of the trimmed frame is reported as the refused command.
-            Equipamento.getInstanceInnerInterface().RaiseNack(Convert.ToInt32(innerAtual.NumeroInner), pacote[Constante.POSICAO_COMANDO_INNER]);
+            Equipamento.getInstanceInnerInterface().RaiseNack(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER]);
             innerAtual.PacoteDados.BufferSaida.Limpar();
             // A count of -1 stops the timeout count for the command that was refused.
             innerAtual.CountTimeout = -1;
