@@ -52,7 +52,7 @@ namespace EasyInnerSDK.UI
       this.dgvUsuariosSD = new System.Windows.Forms.DataGridView();
       this.cmdEnviarLista = new System.Windows.Forms.Button();
       this.groupBox2 = new System.Windows.Forms.GroupBox();
-      this.btnSolicitarDigtal = new System.Windows.Forms.Button();
+      this.btnSolicitarDigital = new System.Windows.Forms.Button();
       this.txtNumUsuario = new System.Windows.Forms.TextBox();
       this.label6 = new System.Windows.Forms.Label();
       this.btnCadastrar = new System.Windows.Forms.Button();
@@ -528,7 +528,7 @@ namespace EasyInnerSDK.UI
       // 
       // groupBox2
       // 
-      this.groupBox2.Controls.Add(this.btnSolicitarDigtal);
+      this.groupBox2.Controls.Add(this.btnSolicitarDigital);
       this.groupBox2.Controls.Add(this.txtNumUsuario);
       this.groupBox2.Controls.Add(this.label6);
       this.groupBox2.Controls.Add(this.btnCadastrar);
@@ -539,15 +539,15 @@ namespace EasyInnerSDK.UI
       this.groupBox2.TabStop = false;
       this.groupBox2.Text = "Manutenção da Lista em Memória";
       // 
-      // btnSolicitarDigtal
+      // btnSolicitarDigital
       // 
-      this.btnSolicitarDigtal.Location = new System.Drawing.Point(6, 74);
-      this.btnSolicitarDigtal.Name = "btnSolicitarDigtal";
-      this.btnSolicitarDigtal.Size = new System.Drawing.Size(280, 24);
-      this.btnSolicitarDigtal.TabIndex = 17;
-      this.btnSolicitarDigtal.Text = "Solicitar Digital pelo leitor Biométrico Inner";
-      this.btnSolicitarDigtal.UseVisualStyleBackColor = true;
-      this.btnSolicitarDigtal.Click += new System.EventHandler(this.button1_Click);
+      this.btnSolicitarDigital.Location = new System.Drawing.Point(6, 74);
+      this.btnSolicitarDigital.Name = "btnSolicitarDigital";
+      this.btnSolicitarDigital.Size = new System.Drawing.Size(280, 24);
+      this.btnSolicitarDigital.TabIndex = 17;
+      this.btnSolicitarDigital.Text = "Solicitar Digital pelo leitor Biométrico Inner";
+      this.btnSolicitarDigital.UseVisualStyleBackColor = true;
+      this.btnSolicitarDigital.Click += new System.EventHandler(this.btnSolicitarDigital_Click);
       // 
       // txtNumUsuario
       // 
@@ -1362,7 +1362,7 @@ namespace EasyInnerSDK.UI
     public System.Windows.Forms.RadioButton rdbDigital2;
     public System.Windows.Forms.RadioButton rdbDigital1;
     private System.Windows.Forms.Button btnExcluir;
-    private System.Windows.Forms.Button btnSolicitarDigtal;
+    private System.Windows.Forms.Button btnSolicitarDigital;
     private System.Windows.Forms.TabPage tpgHamster;
     private System.Windows.Forms.GroupBox gpbHamster;
     private System.Windows.Forms.GroupBox gbHamster;

@@ -438,7 +438,7 @@ namespace EasyInnerSDK.UI
       BioController.ExcluirSelecionados();
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void btnSolicitarDigital_Click(object sender, EventArgs e)
     {
       lstManutencao.Items.Add("Conectando ao Inner...");
       FrmBIOController.SolicitarTemplateLeitorInner();

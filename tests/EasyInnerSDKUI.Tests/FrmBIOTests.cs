@@ -135,7 +135,7 @@ namespace EasyInnerSDKUI.Tests
         {
             p.Inner(1);
             p.Usuario("1401");
-            p.Clicar("button1_Click");
+            p.Clicar("btnSolicitarDigital_Click");
             Assert.Equal("Digital do leitor do Inner gravada para o usuário 1401", p.Ultima(frm.lstManutencao));
             Assert.Equal(Convert.ToBase64String(frm.TemplateLeitor), p.Linha("1401").Cells[1].Value);
         }

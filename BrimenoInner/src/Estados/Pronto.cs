@@ -48,9 +48,9 @@ namespace Brimeno.Inner.Estados
             if (tipoResposta.GetType() == typeof(TipoDados))
             {
                 // The five header bytes are removed before the payload is raised.
-                byte[] tamanhoPacote = new byte[pacote.Length - Constante.TAMANHO_CABECALHO_RECEPCAO];
-                Array.Copy(pacote, Constante.TAMANHO_CABECALHO_RECEPCAO, tamanhoPacote, 0, tamanhoPacote.Length);
-                Equipamento.getInstanceInnerInterface().RaiseData(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], tamanhoPacote);
+                byte[] dadosPacote = new byte[pacote.Length - Constante.TAMANHO_CABECALHO_RECEPCAO];
+                Array.Copy(pacote, Constante.TAMANHO_CABECALHO_RECEPCAO, dadosPacote, 0, dadosPacote.Length);
+                Equipamento.getInstanceInnerInterface().RaiseData(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], dadosPacote);
                 return innerAtual.SendResponse(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
             }
             else

@@ -50,12 +50,12 @@ namespace Brimeno.Inner.Estados
                     innerAtual.SendResponse(innerAtual.NumeroInner, pacote[Constante.POSICAO_COMANDO_INNER], Constante.COMANDO_ACK);
                     // The write offset is the number of bytes already received, so each packet is
                     // appended after the previous one.
-                    long bytesRestantes = (innerAtual.BytesResposta.Length) - innerAtual.TamanhoBytesAReceber;
+                    long bytesRecebidos = (innerAtual.BytesResposta.Length) - innerAtual.TamanhoBytesAReceber;
                     // The first five bytes are header; the payload starts at byte 5.
                     long tamanhoPacoteAtual = pacote.Length - Constante.TAMANHO_CABECALHO_RECEPCAO;
                     // The copy is capped at the bytes still expected, so a packet longer than the
                     // remainder cannot overrun BytesResposta.
-                    Array.Copy(pacote, Constante.TAMANHO_CABECALHO_RECEPCAO, innerAtual.BytesResposta, bytesRestantes, innerAtual.TamanhoBytesAReceber > tamanhoPacoteAtual ? tamanhoPacoteAtual : innerAtual.TamanhoBytesAReceber);
+                    Array.Copy(pacote, Constante.TAMANHO_CABECALHO_RECEPCAO, innerAtual.BytesResposta, bytesRecebidos, innerAtual.TamanhoBytesAReceber > tamanhoPacoteAtual ? tamanhoPacoteAtual : innerAtual.TamanhoBytesAReceber);
                     innerAtual.TamanhoBytesAReceber = innerAtual.TamanhoBytesAReceber - (tamanhoPacoteAtual);
                     // Once all expected bytes have arrived, the timeout stops, the whole buffer is
                     // raised as one Data event and the terminal returns to Pronto.

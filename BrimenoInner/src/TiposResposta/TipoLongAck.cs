@@ -10,12 +10,12 @@ namespace Brimeno.Inner.TiposResposta
     /// </summary>
     public class TipoLongAck : TipoRespostaAbstract
     {
-        private static TipoLongAck longNack;
+        private static TipoLongAck longAck;
         public static TipoLongAck getInstance()
         {
-            if (longNack == null)
-                longNack = new TipoLongAck();
-            return longNack;
+            if (longAck == null)
+                longAck = new TipoLongAck();
+            return longAck;
         }
 
         public override byte[] TratarPacoteRecebido(ref byte[] pacote, InnerClient innerCliente)

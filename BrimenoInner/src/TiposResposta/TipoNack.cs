@@ -21,11 +21,11 @@ namespace Brimeno.Inner.TiposResposta
         public override byte[] TratarPacoteRecebido(ref byte[] pacote, InnerClient innerCliente)
         {
             // Keeps only the first 5 bytes of the frame.
-            int stx_len_checksum = 5;
-            if (pacote.Length < stx_len_checksum)
+            int tamanhoPacote = 5;
+            if (pacote.Length < tamanhoPacote)
                 return new byte[0];
-            byte[] pacoteTrimado = new byte[stx_len_checksum];
-            Array.Copy(pacote, 0, pacoteTrimado, 0, stx_len_checksum);            
+            byte[] pacoteTrimado = new byte[tamanhoPacote];
+            Array.Copy(pacote, 0, pacoteTrimado, 0, tamanhoPacote);            
             return pacoteTrimado;
         }
 
