@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
+using Brimeno.Inner.Constantes;
 using EasyInnerSDK.DAO;
 using EasyInnerSDK.Entity;
 using EasyInnerSDK.UI;
@@ -317,7 +318,7 @@ namespace EasyInnerSDK.UI
       }
       else
       {//Se for TCP/IP será 3570
-        txtPorta.Value = 3570;
+        txtPorta.Value = Constante.PORTA_PADRAO;
       }
     }
 
@@ -330,7 +331,7 @@ namespace EasyInnerSDK.UI
       }
       else
       {//Se for TCP/IP será 3570
-        txtPortaOnline.Value = 3570;
+        txtPortaOnline.Value = Constante.PORTA_PADRAO;
       }
     }
 

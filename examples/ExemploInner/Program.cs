@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using Brimeno.Inner.Constantes;
 using Brimeno.Inner.Interface;
 
 namespace ExemploInner
@@ -13,7 +14,7 @@ namespace ExemploInner
     {
         public static void Main(string[] args)
         {
-            int porta = args.Length > 0 ? int.Parse(args[0]) : 3570;
+            int porta = args.Length > 0 ? int.Parse(args[0]) : Constante.PORTA_PADRAO;
             InnerInterface inner = new InnerInterface();
             inner.OnConnected += (s, e) => Console.WriteLine("Connected: Inner " + e.NumeroInner);
             inner.OnDisconnected += (s, e) => Console.WriteLine("Disconnected: Inner " + e.NumeroInner);
@@ -24,10 +25,10 @@ namespace ExemploInner
             inner.OnTicket += (s, e) =>
             {
                 // Online tickets carry 22 bytes and are acknowledged by the library itself.
-                bool offline = e.Pacote.Length != 22;
+                bool offline = e.Pacote.Length != Constante.BILHETE_ONLINE_TAMANHO_TOTAL;
                 Console.WriteLine("Ticket " + (offline ? "offline" : "online") + ": Inner " + e.NumeroInner + ": " + BitConverter.ToString(e.Pacote) + " \"" + Encoding.ASCII.GetString(e.Pacote) + "\"");
                 if (offline)
-                    inner.SendResponse(e.NumeroInner, 6);
+                    inner.SendResponse(e.NumeroInner, Constante.COMANDO_ACK);
             };
             Console.WriteLine(inner.InitComm(porta) ? "Escutando na porta " + porta + "; Enter termina" : "Porta " + porta + " indisponível");
             Console.ReadLine();
